@@ -119,6 +119,14 @@ namespace Revolution
 		private System.Windows.Forms.Timer timer1;
 	    private Label lblBusy;
 
+		public Form1(string[] args)
+		{
+			InitializeComponent();
+			cadView = new CADViewProxy();
+			server = new OCCServerProxy();
+			InitView();
+		}
+
 	    /// <summary>
 	    /// Zooms by a fixed 16-pixel diagonal drag starting at the cursor. A positive delta drags
 	    /// down-right; zero or negative drags up-left.
