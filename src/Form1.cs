@@ -162,11 +162,8 @@ namespace Revolution
 			OpenFileDialog openFileDialog = new OpenFileDialog();
 			// If the variable is unset, the null joins as empty and the initial directory becomes
 			// "\iges".
-			string environmentVariable = Environment.GetEnvironmentVariable("CSF_OCCTDataPath");
-			string text = "";
-			openFileDialog.InitialDirectory = environmentVariable + "\\iges";
-			text = "IGES Files (*.igs *.iges)|*.igs; *.iges";
-			openFileDialog.Filter = text + "|All files (*.*)|*.*";
+			openFileDialog.InitialDirectory = Environment.GetEnvironmentVariable("CSF_OCCTDataPath") + "\\iges";
+			openFileDialog.Filter = "IGES Files (*.igs *.iges)|*.igs; *.iges|All files (*.*)|*.*";
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				string fileName = openFileDialog.FileName;
@@ -250,11 +247,8 @@ namespace Revolution
 		private void miFACut_Click(object sender, EventArgs e)
 		{
 			OpenFileDialog openFileDialog = new OpenFileDialog();
-			string environmentVariable = Environment.GetEnvironmentVariable("CSF_OCCTDataPath");
-			string text = "";
-			openFileDialog.InitialDirectory = environmentVariable + "\\iges";
-			text = "CutData Files (*.txt)|*.txt";
-			openFileDialog.Filter = text + "|All files (*.*)|*.*";
+			openFileDialog.InitialDirectory = Environment.GetEnvironmentVariable("CSF_OCCTDataPath") + "\\iges";
+			openFileDialog.Filter = "CutData Files (*.txt)|*.txt|All files (*.*)|*.*";
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				string fileName = openFileDialog.FileName;
@@ -282,11 +276,8 @@ namespace Revolution
 		private void miStep_Click(object sender, EventArgs e)
 		{
 			OpenFileDialog openFileDialog = new OpenFileDialog();
-			string environmentVariable = Environment.GetEnvironmentVariable("CSF_OCCTDataPath");
-			string text = "";
-			openFileDialog.InitialDirectory = environmentVariable + "\\step";
-			text = "Step Files (*.step)|*.step";
-			openFileDialog.Filter = text + "|All files (*.*)|*.*";
+			openFileDialog.InitialDirectory = Environment.GetEnvironmentVariable("CSF_OCCTDataPath") + "\\step";
+			openFileDialog.Filter = "Step Files (*.step)|*.step|All files (*.*)|*.*";
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				string fileName = openFileDialog.FileName;
@@ -340,11 +331,8 @@ namespace Revolution
 		private void miCutHead_Click(object sender, EventArgs e)
 		{
 			OpenFileDialog openFileDialog = new OpenFileDialog();
-			string environmentVariable = Environment.GetEnvironmentVariable("CSF_OCCTDataPath");
-			string text = "";
-			openFileDialog.InitialDirectory = environmentVariable + "\\brep";
-			text = "Brep Files (*.brep)|*.brep";
-			openFileDialog.Filter = text + "|All files (*.*)|*.*";
+			openFileDialog.InitialDirectory = Environment.GetEnvironmentVariable("CSF_OCCTDataPath") + "\\brep";
+			openFileDialog.Filter = "Brep Files (*.brep)|*.brep|All files (*.*)|*.*";
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				string fileName = openFileDialog.FileName;
