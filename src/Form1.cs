@@ -131,23 +131,22 @@ namespace Revolution
 	    /// Zooms by a fixed 16-pixel diagonal drag starting at the cursor. A positive delta drags
 	    /// down-right; zero or negative drags up-left.
 	    /// </summary>
-	    private void FrmMain_MouseWheel(object sender, MouseEventArgs e)
+	    private void Form1_MouseWheel(object sender, MouseEventArgs e)
 		{
-			Point point = new Point(e.X, e.Y);
-			int num = point.X;
-			int num2 = point.Y;
-			int num3 = 16;
+			int endX = e.X;
+			int endY = e.Y;
+			int step = 16;
 			if (e.Delta > 0)
 			{
-				num += num3;
-				num2 += num3;
+				endX += step;
+				endY += step;
 			}
 			else
 			{
-				num -= num3;
-				num2 -= num3;
+				endX -= step;
+				endY -= step;
 			}
-			cadView.Zoom(point.X, point.Y, num, num2);
+			cadView.Zoom(e.X, e.Y, endX, endY);
 		}
 
 		private void InitView()
@@ -188,20 +187,19 @@ namespace Revolution
 
 		private void Form1_MouseMove(object sender, MouseEventArgs e)
 		{
-			Point point = new Point(e.X, e.Y);
 			// The pointer position is passed on every move, whatever button is held.
-			cadView.MoveTo(point.X, point.Y);
+			cadView.MoveTo(e.X, e.Y);
 			if (e.Button == MouseButtons.Middle)
 			{
-				cadView.Rotation(point.X, point.Y);
+				cadView.Rotation(e.X, e.Y);
 			}
 			else if (e.Button == MouseButtons.Left)
 			{
 				// Y is last minus current, so dragging down gives a negative offset. The position
 				// is stored only after a pan; rotation uses the anchor from StartRotation.
-				cadView.Pan(point.X - MouseLastX, MouseLastY - point.Y);
-				MouseLastX = point.X;
-				MouseLastY = point.Y;
+				cadView.Pan(e.X - MouseLastX, MouseLastY - e.Y);
+				MouseLastX = e.X;
+				MouseLastY = e.Y;
 			}
 		}
 
@@ -833,7 +831,7 @@ namespace Revolution
 			base.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(Form1_MouseDoubleClick);
 			base.MouseDown += new System.Windows.Forms.MouseEventHandler(Form1_MouseDown);
 			base.MouseMove += new System.Windows.Forms.MouseEventHandler(Form1_MouseMove);
-			base.MouseWheel += new System.Windows.Forms.MouseEventHandler(FrmMain_MouseWheel);
+			base.MouseWheel += new System.Windows.Forms.MouseEventHandler(Form1_MouseWheel);
 			base.Resize += new System.EventHandler(Form1_Resize);
 			this.toolStrip1.ResumeLayout(false);
 			this.toolStrip1.PerformLayout();

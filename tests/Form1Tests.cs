@@ -128,7 +128,7 @@ namespace Revolution.Tests
 		[InlineData("miStep", "part.step", "STEP")]
 		public void ImportPartLoadsAndFitsItAndKeepsItWhenTheNextFileFails(string menu, string name, string kind)
 		{
-			Mouse("FrmMain_MouseWheel", MouseButtons.None, 10, 10, 120);
+			Mouse("Form1_MouseWheel", MouseButtons.None, 10, 10, 120);
 			if (kind == "IGES")
 			{
 				Open(menu, name, "part".PadRight(72) + "S      1", IgesDirectory(1), IgesDirectory(2), IgesDirectory(3), IgesDirectory(4));
@@ -189,7 +189,7 @@ namespace Revolution.Tests
 				(item as ToolStripButton)?.PerformClick();
 				Assert.Equal(views[i + 1], View("view"));
 			}
-			Mouse("FrmMain_MouseWheel", MouseButtons.None, 10, 10, 120);
+			Mouse("Form1_MouseWheel", MouseButtons.None, 10, 10, 120);
 			Get<MenuItem>("miShowShape").PerformClick();
 			Assert.Equal(1.0, View("zoom"));
 		}
@@ -280,9 +280,9 @@ namespace Revolution.Tests
 			Mouse("Form1_MouseDown", MouseButtons.Middle, 50, 50);
 			Mouse("Form1_MouseMove", MouseButtons.Middle, 60, 45);
 			Assert.Equal(new Point(10, -5), View("rotation"));
-			Mouse("FrmMain_MouseWheel", MouseButtons.None, 100, 100, 120);
+			Mouse("Form1_MouseWheel", MouseButtons.None, 100, 100, 120);
 			Assert.Equal(1.0 + Math.Sqrt(512) / 100.0, (double)View("zoom"), 6);
-			Mouse("FrmMain_MouseWheel", MouseButtons.None, 100, 100, -120);
+			Mouse("Form1_MouseWheel", MouseButtons.None, 100, 100, -120);
 			Assert.Equal(1.0, (double)View("zoom"), 6);
 			Mouse("Form1_MouseMove", MouseButtons.None, 7, 8);
 			Fire("Form1_Click", EventArgs.Empty);
