@@ -217,7 +217,7 @@ namespace Revolution
 		private void Form1_Resize(object sender, EventArgs e)
 		{
 			// Resize can be raised while cadView is still null.
-			if (!(cadView == null))
+			if (cadView != null)
 			{
 				cadView.UpdateView();
 			}
@@ -370,13 +370,13 @@ namespace Revolution
 				cadView.OnPaint();
 				// The frame fraction is scaled to trackBar2's 0–100 range and truncated, e.g.
 				// 0.375 becomes 37.
-				int num = (int)(cadView.GetAnimationFrame() * 100.0);
+				int progress = (int)(cadView.GetAnimationFrame() * 100.0);
 				// Assigning Value outside Minimum..Maximum throws, so values outside 0–100 are
 				// skipped. A programmatic Value change does not raise Scroll, so this causes no
 				// loop.
-				if (!cadView.IsAnimationStop() && num >= 0 && num <= 100)
+				if (!cadView.IsAnimationStop() && progress >= 0 && progress <= 100)
 				{
-					trackBar2.Value = num;
+					trackBar2.Value = progress;
 				}
 			}
 		}
@@ -386,7 +386,7 @@ namespace Revolution
 			if (cadView != null)
 			{
 				// The inverse mapping: 37 becomes 0.37.
-				cadView.SetAnimationFrame((double)trackBar2.Value / 100.0);
+				cadView.SetAnimationFrame(trackBar2.Value / 100.0);
 			}
 		}
 
@@ -396,7 +396,7 @@ namespace Revolution
 			{
 				// trackBar1 runs 0–200 with a default of 100, so the rate is 0.0–2.0 and starts at
 				// 1.0.
-				cadView.SetAnimationRapid((double)trackBar1.Value / 100.0);
+				cadView.SetAnimationRapid(trackBar1.Value / 100.0);
 			}
 		}
 
@@ -489,7 +489,7 @@ namespace Revolution
 			mnuViewMode.MenuItems.Add(new MenuItem("原始刀路", btnChangeShowMode_Click));
 			mnuViewMode.MenuItems.Add(new MenuItem("切换视图", btnChangeViewMode_Click));
 			// Keeps the index inside the item list before it is used.
-			if (ShowMode >= mnuViewMode.MenuItems.Count | ShowMode < 0)
+			if (ShowMode >= mnuViewMode.MenuItems.Count || ShowMode < 0)
 			{
 				ShowMode = 0;
 			}
