@@ -581,7 +581,7 @@ namespace Revolution
 			this.miFACut.Text = "FACut";
 			this.miFACut.Click += new System.EventHandler(miFACut_Click);
 			this.menuItem4.Index = 0;
-			this.menuItem4.MenuItems.AddRange(new System.Windows.Forms.MenuItem[4]
+			this.menuItem4.MenuItems.AddRange(new System.Windows.Forms.MenuItem[]
 			{
 				this.miIGS,
 				this.miStep,
@@ -593,7 +593,7 @@ namespace Revolution
 			this.miCutHead.Text = "CutHead";
 			this.miCutHead.Click += new System.EventHandler(miCutHead_Click);
 			this.menuItem1.Index = 0;
-			this.menuItem1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[1]
+			this.menuItem1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[]
 			{
 				this.menuItem4
 			});
@@ -614,7 +614,7 @@ namespace Revolution
 			this.miLeftView.Text = "LeftView";
 			this.miLeftView.Click += new System.EventHandler(miLeftView_Click);
 			this.menuItem11.Index = 2;
-			this.menuItem11.MenuItems.AddRange(new System.Windows.Forms.MenuItem[4]
+			this.menuItem11.MenuItems.AddRange(new System.Windows.Forms.MenuItem[]
 			{
 				this.miFrontView,
 				this.miTopView,
@@ -626,7 +626,7 @@ namespace Revolution
 			this.miShowShape.Text = "ShowShape";
 			this.miShowShape.Click += new System.EventHandler(miShowShape_Click);
 			this.menuItem2.Index = 1;
-			this.menuItem2.MenuItems.AddRange(new System.Windows.Forms.MenuItem[3]
+			this.menuItem2.MenuItems.AddRange(new System.Windows.Forms.MenuItem[]
 			{
 				this.miWireFrame,
 				this.miShading,
@@ -643,7 +643,7 @@ namespace Revolution
 			this.miStopAnimation.Text = "stop";
 			this.miStopAnimation.Click += new System.EventHandler(miStopAnimation_Click);
 			this.miAnimation.Index = 2;
-			this.miAnimation.MenuItems.AddRange(new System.Windows.Forms.MenuItem[3]
+			this.miAnimation.MenuItems.AddRange(new System.Windows.Forms.MenuItem[]
 			{
 				this.miPlayAnimation,
 				this.miPauseAnimation,
@@ -651,7 +651,7 @@ namespace Revolution
 			});
 			this.miAnimation.Text = "Animation";
 			this.miAnimation.Click += new System.EventHandler(miAnalyze_Click);
-			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[4]
+			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[]
 			{
 				this.menuItem1,
 				this.menuItem2,
@@ -662,7 +662,7 @@ namespace Revolution
 			this.Memory.Text = "Memory";
 			this.Memory.Click += new System.EventHandler(Memory_Click);
 			this.toolStrip1.AutoSize = false;
-			this.toolStrip1.Items.AddRange(new ToolStripItem[5]
+			this.toolStrip1.Items.AddRange(new ToolStripItem[]
 			{
 				this.btnShading,
 				this.btnWireFrame,
