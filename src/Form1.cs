@@ -238,7 +238,7 @@ namespace Revolution
 			SetDisplayMode(1);
 		}
 
-		private void miAnalyze_Click(object sender, EventArgs e)
+		private void miAnimation_Click(object sender, EventArgs e)
 		{
 		}
 
@@ -650,7 +650,7 @@ namespace Revolution
 				this.miStopAnimation
 			});
 			this.miAnimation.Text = "Animation";
-			this.miAnimation.Click += new System.EventHandler(miAnalyze_Click);
+			this.miAnimation.Click += new System.EventHandler(miAnimation_Click);
 			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[]
 			{
 				this.menuItem1,
